@@ -31,7 +31,7 @@ public class LevelController : MonoBehaviour
 	string toSlowDownStr = "To slow down, touch anywhere";
 	string speedStr = "Speed should be at most 100 km/h for landing";
 	string reFillStr = "Refill fuel by landing you base";
-	string passThoughStr = "Pass through all the rings and land your base";
+	string passThroughStr = "Pass through all the rings and land your base";
 	string findAndDestroyStr = "Find and destroy all the enemy airplanes and land your base";
 	string toSlowShootStr = "To slow down, touch anywhere, to shoot press the button";
 	string changeStr = "Change camera view for better aiming";
@@ -56,7 +56,7 @@ public class LevelController : MonoBehaviour
 			toSlowDownStr = "Yavaşlamak için ekrana dokun";
 			speedStr = "İniş tamamlanması için hız en fazla 75 km/h olmalı";
 			reFillStr = "Bölgene iniş yaparak yakıt doldur";
-			passThoughStr = "Tüm halkalardan geçerek bölgene iniş yap";
+			passThroughStr = "Tüm halkalardan geçerek bölgene iniş yap";
 			findAndDestroyStr = "Tüm düşmanlarını avla ve bölgene iniş yap";
 			toSlowShootStr = "Yavaşlamak için ekrana dokun, ateş etmek için butona bas";
 			changeStr = "Daha iyi hedef almak için kamera görüşünü değiştir";
@@ -167,7 +167,7 @@ public class LevelController : MonoBehaviour
 				GUI.Label (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 4 + 2 * Screen.height / 10 + Screen.height / 24, Screen.width / 3, Screen.height / 10), speedStr, labelText);
 				GUI.Label (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 4 + 3 * Screen.height / 10 + Screen.height / 24, Screen.width / 3, Screen.height / 10), reFillStr, labelText);
 			} else if (mode == 2) {
-				GUI.Label (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 4 + Screen.height / 24, Screen.width / 3, Screen.height / 10), passThoughStr, labelText);
+				GUI.Label (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 4 + Screen.height / 24, Screen.width / 3, Screen.height / 10), passThroughStr, labelText);
 				GUI.Label (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 4 + 1 * Screen.height / 10 + Screen.height / 24, Screen.width / 3, Screen.height / 10), toSlowDownStr, labelText);
 				GUI.Label (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 4 + 2 * Screen.height / 10 + Screen.height / 24, Screen.width / 3, Screen.height / 10), speedStr, labelText);
 				GUI.Label (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 4 + 3 * Screen.height / 10 + Screen.height / 24, Screen.width / 3, Screen.height / 10), reFillStr, labelText);
