@@ -197,9 +197,9 @@ public class LevelController : MonoBehaviour
 		// on, so it must already be active in the scene.
 		if (mode == 1) {
 			remainings = 1;
-			string lvlNo = "Landing" + level;
+			string levelName = "Landing" + level;
 			foreach (Transform child in Landings.transform) {
-				if (child.name != lvlNo) {
+				if (child.name != levelName) {
 					child.gameObject.active = false;
 				}
 			}
@@ -209,9 +209,9 @@ public class LevelController : MonoBehaviour
 			// course's ring count, so each ring must be a direct child of it. If no child matches,
 			// remainings keeps its inspector value.
 			if (level < 9) {
-				string lvlNo = "Parkur" + level;
+				string levelName = "Parkur" + level;
 				foreach (Transform child in Parkurs.transform) {
-					if (child.name != lvlNo) {
+					if (child.name != levelName) {
 						child.gameObject.active = false;
 					} else {
 						remainings = child.childCount;
@@ -243,12 +243,12 @@ public class LevelController : MonoBehaviour
 			} 
 		
 		} else if (mode == 3) {
-			string lvlNo = "Bolge" + level;
+			string levelName = "Bolge" + level;
 			// Levels 1 to 7 show only the enemy group named "Bolge"+level and count it as one
 			// target, whatever it holds.
 			if (level < 8) {
 				foreach (Transform child in AIPlanes.transform) {
-					if (child.name != lvlNo) {
+					if (child.name != levelName) {
 						child.gameObject.active = false;
 					}
 				}
